@@ -18,6 +18,8 @@ public static class Player
 
     public static bool quit;
 
+    private static string[] Buttons => buttons[SceneManager.GetActiveScene().buildIndex];
+
     static Player()
     {
         Application.quitting += () => quit = true;
@@ -98,7 +100,7 @@ public static class Player
     public static void Command(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 1 && buttons[SceneManager.GetActiveScene().buildIndex].Contains(words[0]))
+        if (words.Length == 1 && Buttons.Contains(words[0]))
         {
             Object.FindObjectOfType<MenuHandler>().gameObject.SendMessage(words[0]);
         }
@@ -108,7 +110,7 @@ public static class Player
         }
         else
         {
-            Console.WriteLine("commands: " + string.Join(" ", buttons[SceneManager.GetActiveScene().buildIndex]) + " click X Y");
+            Console.WriteLine("commands: " + string.Join(" ", Buttons) + " click X Y");
         }
         Settle();
     }
@@ -137,7 +139,7 @@ public static class Player
     {
         if (Object.FindObjectOfType<Board>() == null)
         {
-            return "buttons: " + string.Join(" ", buttons[SceneManager.GetActiveScene().buildIndex]);
+            return "buttons: " + string.Join(" ", Buttons);
         }
         StringBuilder screen = new StringBuilder();
         for (int y = 6; y >= 0; y--)
