@@ -115,16 +115,15 @@ public static class Player
         Settle();
     }
 
-    private static GameObject Hole(int x, int y)
+    private static GameObject Hole(Board board, int x, int y)
     {
-        Board board = Object.FindObjectOfType<Board>();
         return board == null || x < 0 || x > 6 || y < 0 || y > 6 ? null : board.getBoard()[x, y];
     }
 
     /// <summary>As the raycast delivers it: to the pawn on the hole if there is one, else to the hole.</summary>
     private static void Click(int x, int y)
     {
-        GameObject hole = Hole(x, y);
+        GameObject hole = Hole(Object.FindObjectOfType<Board>(), x, y);
         if (hole == null)
         {
             return;
@@ -137,7 +136,8 @@ public static class Player
     /// <summary>The board from y 6 down to 0, read from the renderers' colours, then the score; in the menu its buttons.</summary>
     public static string Screen()
     {
-        if (Object.FindObjectOfType<Board>() == null)
+        Board board = Object.FindObjectOfType<Board>();
+        if (board == null)
         {
             return "buttons: " + string.Join(" ", Buttons);
         }
@@ -146,7 +146,7 @@ public static class Player
         {
             for (int x = 0; x < 7; x++)
             {
-                GameObject hole = Hole(x, y);
+                GameObject hole = Hole(board, x, y);
                 PawnHandler pawn = hole?.GetComponentInChildren<PawnHandler>();
                 if (hole == null)
                 {
