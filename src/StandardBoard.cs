@@ -27,12 +27,12 @@ public class StandardBoard : Board {
 	private void setAtCordinate (int x, int y) {
 		GameObject tmp = Instantiate (
 			cellPrefab,
-			new Vector3 ((float) x, 0, (float) y), Quaternion.identity
+			new Vector3 (x, 0, y), Quaternion.identity
 		);
 		gameBoard [x, y] = tmp;
 		gameBoard [x, y].transform.parent = gameObject.transform;
 
-		((GameObject) gameBoard [x, y].gameObject).name = "Cell ( x: " + x.ToString () + " y: " + y.ToString () + " )";
+		gameBoard [x, y].gameObject.name = "Cell ( x: " + x.ToString () + " y: " + y.ToString () + " )";
 
 		CellHandler ch = tmp.GetComponentInChildren<CellHandler> ();
 		ch.cellX = x;
