@@ -26,34 +26,34 @@ public class PlusBoard : Board {
 
 		// Column 3 gets pawns in rows 1-5 and row 3 gets pawns in columns 1-5, giving nine pawns;
 		// (3,3) is set twice, which is harmless.
-		for (int divider = 1; divider <= 5; divider++) {
-			if (divider == 3) {
-				for (int initial = 1; initial <= 5; initial++) {
-					this.getBoard () [divider, initial].GetComponent<CellHandler> ().hasPawn = true;
+		for (int x = 1; x <= 5; x++) {
+			if (x == 3) {
+				for (int y = 1; y <= 5; y++) {
+					this.getBoard () [x, y].GetComponent<CellHandler> ().hasPawn = true;
 				}
 				continue;
 			}
 
-			getBoard () [divider, 3].GetComponent<CellHandler> ().hasPawn = true;
+			getBoard () [x, 3].GetComponent<CellHandler> ().hasPawn = true;
 		}
 	}
 
 	private void setAtCordinate (int x, int y) {
-		GameObject tmp = Instantiate (
+		GameObject go = Instantiate (
 			cellPrefab,
 			new Vector3 (x, 0, y), Quaternion.identity
 		);
-		gameBoard [x, y] = tmp;
+		gameBoard [x, y] = go;
 		gameBoard [x, y].transform.parent = gameObject.transform;
 
 		gameBoard [x, y].gameObject.name = "Cell ( x: " + x.ToString () + " y: " + y.ToString () + " )";
 
-		CellHandler ch = tmp.GetComponentInChildren<CellHandler> ();
-		ch.cellX = x;
-		ch.cellY = y;
+		CellHandler cell = go.GetComponentInChildren<CellHandler> ();
+		cell.cellX = x;
+		cell.cellY = y;
 
-		ch.map = this;
+		cell.map = this;
 		// Every cell starts empty so only the layout loop above places pawns.
-		ch.hasPawn = false;
+		cell.hasPawn = false;
 	}
 }

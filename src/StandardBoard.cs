@@ -25,25 +25,25 @@ public class StandardBoard : Board {
 	}
 
 	private void setAtCordinate (int x, int y) {
-		GameObject tmp = Instantiate (
+		GameObject go = Instantiate (
 			cellPrefab,
 			new Vector3 (x, 0, y), Quaternion.identity
 		);
-		gameBoard [x, y] = tmp;
+		gameBoard [x, y] = go;
 		gameBoard [x, y].transform.parent = gameObject.transform;
 
 		gameBoard [x, y].gameObject.name = "Cell ( x: " + x.ToString () + " y: " + y.ToString () + " )";
 
-		CellHandler ch = tmp.GetComponentInChildren<CellHandler> ();
-		ch.cellX = x;
-		ch.cellY = y;
+		CellHandler cell = go.GetComponentInChildren<CellHandler> ();
+		cell.cellX = x;
+		cell.cellY = y;
 
-		ch.map = this;
+		cell.map = this;
 
 		// Only the centre cell is cleared here; every other cell keeps the prefab's own hasPawn
 		// value, so the full start layout depends on that default.
 		if (x == 3 && y == 3) {
-			ch.hasPawn = false;
+			cell.hasPawn = false;
 		}
 	}
 }
