@@ -163,7 +163,7 @@ public class CellHandler : MonoBehaviour
         }
         if (direction == Direction.up)
         {
-            updatePawnUP(startX, startY, endX, endY);
+            updatePawnUp(startX, startY, endX, endY);
         }
         if (direction == Direction.down)
         {
@@ -238,7 +238,7 @@ public class CellHandler : MonoBehaviour
     /// <summary>
     /// Jump to x-2 over (startX-1, startY).
     /// </summary>
-    private void updatePawnUP(int startX, int startY, int endX, int endY)
+    private void updatePawnUp(int startX, int startY, int endX, int endY)
     {
         PawnHandler pawn = map.getBoard()[startX, startY].GetComponentInChildren<PawnHandler>();
         PawnHandler pawnMiddle = map.getBoard()[(startX - 1), startY].GetComponentInChildren<PawnHandler>();
