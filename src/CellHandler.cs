@@ -72,8 +72,6 @@ public class CellHandler : MonoBehaviour
 
         if (PawnHandler.selectedX != -1 || PawnHandler.selectedY != -1)
         {
-            map.getBoard()[PawnHandler.selectedX, PawnHandler.selectedY].GetComponentInChildren<PawnHandler>();
-
             if (map.getBoard()[PawnHandler.selectedX, PawnHandler.selectedY].GetComponent<CellHandler>().isSelected)
             {
                   
