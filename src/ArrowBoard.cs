@@ -62,7 +62,7 @@ public class ArrowBoard : Board
         }
             getBoard()[3, 3].GetComponent<CellHandler>().hasPawn = true;
             getBoard()[4, 3].GetComponent<CellHandler>().hasPawn = true;
-        for(int x = 5; x < 7; x++)
+        for(int x = 5; x < mapSizeX; x++)
         {
             for(int y = 2; y <= 4; y++)
             {
